@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// シングルトンのモノビヘイビア
+/// </summary>
+/// <typeparam name="T"></typeparam>
+public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
+{
+	protected static T instance;
+	
+    public static T Instance
+	{
+		get
+		{
+			if (SingletonMonoBehaviour<T>.instance == null)
+			{
+                // If Awake has not run yet, the scene is searched instead; this returns null when
+                // no object exists.
+                SingletonMonoBehaviour<T>.instance = (T)FindObjectOfType(typeof(T));
+			}
+			
+			return SingletonMonoBehaviour<T>.instance;
+		}
+	}
+
+	protected virtual void Awake()
+	{
+		// A second copy, such as one in a reloaded scene, destroys its own GameObject so the first
+		// survives scene loads.
+		if (SingletonMonoBehaviour<T>.instance != null) 
+		{
+			Destroy(gameObject);
+			return;
+		}
+		
+		SingletonMonoBehaviour<T>.instance = this as T;
+		DontDestroyOnLoad(gameObject);
+	}
+}
