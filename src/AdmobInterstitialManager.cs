@@ -148,9 +148,6 @@ public class AdmobInterstitialManager : SingletonMonoBehaviour<AdmobInterstitial
     public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         isShown = false;
-
-        if (onComplete != null)
-            onComplete();
     }
 
     /// <summary>
