@@ -19,15 +19,15 @@ public class RuleTests
     [InlineData("Used:DoorPart Used:YellowKey", InnerRoom + " LeftArrow BoxZoom FlowerPanelZoom",
         "FlowerColor1*4 FlowerColor2*3 FlowerColor3 FlowerColor4*2", "FlowerPanelEnter", "FlowerPanel [flower_panel_scissors]")]
     [InlineData("Used:DoorPart Used:BlueKey", InnerRoom + " LeftArrow BlueLockZoom HouseShapePanelZoom",
-        "HouseShape2 HouseShape3*4 HouseShape4*2 HouseShape5*3", "HouseShapeEnter", "HouseShapePanel [house_shape_panel_wrench]")]
+        "HouseShape2 HouseShape3*4 HouseShape4*2 HouseShape5*3", "HouseShapePanelEnter", "HouseShapePanel [house_shape_panel_wrench]")]
     [InlineData("Used:DoorPart", InnerRoom + " RightArrow SofaPanelZoom",
-        "SofaDial2*3 SofaDial4 SofaDial5*3", "SofaEnter", "SofaPanel [sofa_panel_yellow_key]")]
+        "SofaDial2*3 SofaDial4 SofaDial5*3", "SofaPanelEnter", "SofaPanel [sofa_panel_yellow_key]")]
     [InlineData("Used:DoorPart Has:Towel:0", InnerRoom + " RightArrow RightArrow ShelfZoom",
         "ShelfDial1*2 ShelfDial2*2 ShelfDial3 ShelfDial4*3", "ShelfEnter", "Shelf [shelf_green_key]")]
     [InlineData("Used:DoorPart Used:GreenKey Has:WetTowel:0", InnerRoom + " LeftArrow GreenLockZoom HouseNumberPanelZoom",
-        "HouseDigit1*5 HouseDigit3*7 HouseDigit4 HouseDigit5*4", "HouseNumberEnter", "HouseNumberPanel [house_number_panel_thumb_tackup]")]
+        "HouseDigit1*5 HouseDigit3*7 HouseDigit4 HouseDigit5*4", "HouseNumberPanelEnter", "HouseNumberPanel [house_number_panel_thumb_tackup]")]
     [InlineData("Used:DoorPart Used:GreenKey", InnerRoom + " LeftArrow GreenLockZoom HouseNumberPanelZoom",
-        "HouseDigit1*5 HouseDigit3*7 HouseDigit4 HouseDigit5*4", "HouseNumberEnter", null)]
+        "HouseDigit1*5 HouseDigit3*7 HouseDigit4 HouseDigit5*4", "HouseNumberPanelEnter", null)]
     public void ACheckButtonAcceptsOnlyItsCode(string saved, string path, string code, string enter, string prize)
     {
         string[] steps = path.Split(' ').Concat(new[] { enter }).Concat(code.Split(' ')).Concat(new[] { enter }).ToArray();
