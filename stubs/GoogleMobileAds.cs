@@ -85,11 +85,7 @@ namespace GoogleMobileAds.Api
         public void Destroy() => loaded = false;
     }
 
-    public class Reward : EventArgs
-    {
-        public string Type { get; set; }
-        public double Amount { get; set; }
-    }
+    public class Reward : EventArgs { }
 
     public class RewardBasedVideoAd
     {
@@ -111,7 +107,7 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Console.WriteLine("[ad] rewarded video played");
-            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward());
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
