@@ -1,11 +1,12 @@
 using System;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// The host's part, as the Unity player would do it: loads the level, reads one command a line from
 /// standard input, runs frames for one second of game time after each, then prints the screen.
-/// Commands: the name of an object taps its Button; back; pause; resume; offline; online; wait N.
+/// Commands: the name of an object taps its Button; back; pause; resume; offline; online; skip; wait N.
 /// The argument "offline" starts the device offline before the first frame.
 /// </summary>
 public static class Program
@@ -44,6 +45,7 @@ public static class Program
             case "resume": Player.SendApplicationPause(false); break;
             case "offline": Player.Online = false; break;
             case "online": Player.Online = true; break;
+            case "skip": RewardBasedVideoAd.Instance.SkipNext = true; break;
             case "wait" when words.Length == 2 && double.TryParse(words[1], out double seconds):
                 runFrames((int)(seconds * 1000));
                 break;

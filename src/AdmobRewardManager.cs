@@ -73,6 +73,12 @@ public class AdmobRewardManager : SingletonMonoBehaviour<AdmobRewardManager>
     /// <param name="args"></param>
     private void OnAdClosed(object sender, EventArgs args)
     {
+        // A video closed before its reward reports false. The callback ends with the video, so a
+        // failure of the reload below reports nothing to it.
+        if (onComplete != null)
+            onComplete(false);
+        onComplete = null;
+
         // Loads the next video as soon as one closes.
         requestReward();
     }
@@ -84,9 +90,10 @@ public class AdmobRewardManager : SingletonMonoBehaviour<AdmobRewardManager>
     /// <param name="args"></param>
     private void OnAdRewarded(object sender, Reward args)
     {
-        // Only the reward event reports true for AdMob; closing the ad does not call the callback.
+        // Only the reward event reports true for AdMob; the close that follows then reports nothing.
         if (onComplete != null)
             onComplete(true);
+        onComplete = null;
     }
 
     /// <summary>
@@ -96,7 +103,8 @@ public class AdmobRewardManager : SingletonMonoBehaviour<AdmobRewardManager>
     /// <param name="args"></param>
     private void OnAdFailedToLoad(object sender, EventArgs args)
     {
-        // Reports false to the callback from the most recent Display call.
+        // Reports false to the callback from the most recent Display call, unless its video has
+        // closed since.
         if (onComplete != null)
             onComplete(false);
     }

@@ -38,10 +38,11 @@ public class DoorPartButton : BaseButton
     }
 
     /// <summary>
-    /// Every DoorPartButton listens, so each one plays the sound on any UsedDoorPart.
+    /// Every DoorPartButton listens; only the one whose part was used plays the sound.
     /// </summary>
     private void usedDoorPart(GameObject go)
     {
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySe(clickSound);
+        if (go == gameObject)
+            SingletonMonoBehaviour<SoundManager>.Instance.PlaySe(clickSound);
     }
 }

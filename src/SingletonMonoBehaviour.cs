@@ -26,8 +26,8 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 	protected virtual void Awake()
 	{
 		// A second copy, such as one in a reloaded scene, destroys its own GameObject so the first
-		// survives scene loads.
-		if (SingletonMonoBehaviour<T>.instance != null) 
+		// survives scene loads. The instance that the getter found before this Awake is not a copy.
+		if (SingletonMonoBehaviour<T>.instance != null && SingletonMonoBehaviour<T>.instance != this) 
 		{
 			Destroy(gameObject);
 			return;

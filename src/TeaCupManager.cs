@@ -3,8 +3,8 @@ using UnityEngine.UI;
 /// <summary>
 /// One cup screen bound to a logic flag. A click sends UseTeaCup with this cup. UpTeaCup and
 /// PourTeaCup events carry a cup, and each active cup compares flags so only the matching one
-/// reacts. The dish state is not saved and resets to down on every enable; pouring saves the flag
-/// as Clear.
+/// reacts. The dish state is not saved and resets to down, with its picture, on every enable;
+/// pouring saves the flag as Clear.
 /// </summary>
 public class TeaCupManager : BaseButton {
 #pragma warning disable 0649
@@ -51,6 +51,8 @@ public class TeaCupManager : BaseButton {
     void OnEnable() {
         //皿をあげたかどうか
         isDishUp = false;
+        // The picture follows the dish down.
+        screenImage.sprite = getItemImage();
     }
 
     //ボタンクリック時

@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
 /// A tap sends UseWater. One of three watered events selects the sprite, which shows for one second
-/// before defalutImage returns. The button is disabled meanwhile. OnEnable re-enables it because
-/// deactivating the object stops the coroutine before it can.
+/// before defalutImage returns. The button is disabled meanwhile. OnEnable re-enables it and restores
+/// defalutImage because deactivating the object stops the coroutine before it can.
 /// </summary>
 public class WaterManager : BaseButton {
 #pragma warning disable 0649
@@ -43,6 +43,7 @@ public class WaterManager : BaseButton {
         Button btn = GetComponent<Button>();
         //ボタンが押せるようにする
         btn.interactable = true;
+        screenImage.sprite = defalutImage;
     }
 
     //ボタンクリック時

@@ -102,12 +102,23 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() => loaded;
 
+        /// <summary>Set by the host: the player closes the next video before its end, so it gives no reward.</summary>
+        public bool SkipNext { get; set; }
+
         public void Show()
         {
             if (!loaded) return;
             loaded = false;
-            Console.WriteLine("[ad] rewarded video played");
-            OnAdRewarded?.Invoke(this, new Reward());
+            if (SkipNext)
+            {
+                SkipNext = false;
+                Console.WriteLine("[ad] rewarded video closed before its end");
+            }
+            else
+            {
+                Console.WriteLine("[ad] rewarded video played");
+                OnAdRewarded?.Invoke(this, new Reward());
+            }
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

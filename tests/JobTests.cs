@@ -201,6 +201,13 @@ public class JobTests
         Assert.Contains("HintButton [image hidden] (no tap)", screens[1]);
         Assert.Contains("HintButton [hint_button] (tap)", screens[2]);
         Assert.Contains("HintText \"Failed to show help.\"", screens[4]);
+
+        // The reload after a watched video fails: the hint stays. A video closed before its end shows the error.
+        screens = new Play().Run("StartButton", "HintButton", "offline", "HintShowButton");
+        Assert.Contains("HintText \"Examine the chair near the door.\"", screens[4]);
+        screens = new Play().Run("StartButton", "HintButton", "skip", "HintShowButton");
+        Assert.Contains("[ad] rewarded video closed before its end", screens[4]);
+        Assert.Contains("HintText \"Failed to show help.\"", screens[4]);
     }
 
     [Fact]
