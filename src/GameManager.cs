@@ -126,7 +126,7 @@ public class GameManager : MonoBehaviour
         leftArrowButton.gameObject.GetComponent<UnityEngine.UI.Button>().interactable = true;
 
         // アイテムの初期化
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < ItemManager.MAX_ITEM_NUM; i++)
         {
             // Six slots are read; BelongingItems and itemButtons must each hold at least six
             // entries or this indexes out of range.

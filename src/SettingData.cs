@@ -98,14 +98,14 @@ public class SettingData : Singleton<SettingData> {
         PlayerPrefs.SetString("GameStatus", currentGameStatus.ToString());
 
         //所持しているアイテムのリストを保存する
-        for (int i = 0; i < 6; i++) {
+        for (int i = 0; i < ItemManager.MAX_ITEM_NUM; i++) {
             // Every Save writes all slots, so each Save* setter persists the whole state. There
             // are six held-item slots, matching Load; an index outside 0 to 5 in SaveBelongingItem
             // throws.
             PlayerPrefs.SetString("Item" + i, belongingItems[i].ToString());
         }
         //アイテム状況を保存する
-        for (int i = 0; i < 20; i++) {
+        for (int i = 0; i < (int)ItemManager.ItemTypes.MAX; i++) {
             // Statuses are indexed by (int)ItemTypes, so every type passed to the status methods
             // must cast to 0 to 19.
             PlayerPrefs.SetString("ItemStatus" + i, itemStatus[i].ToString());
@@ -129,7 +129,7 @@ public class SettingData : Singleton<SettingData> {
         //所持しているアイテムのリスト
         belongingItems = new List<ItemManager.ItemTypes>();
         //所持しているアイテムのリストを読み込む
-        for (int i = 0; i < 6; i++) {
+        for (int i = 0; i < ItemManager.MAX_ITEM_NUM; i++) {
             //保存しているリストを取得する
             string item = PlayerPrefs.GetString("Item" + i, ItemManager.ItemTypes.None.ToString());
             belongingItems.Add((ItemManager.ItemTypes)System.Enum.Parse(typeof(ItemManager.ItemTypes), item));
@@ -137,7 +137,7 @@ public class SettingData : Singleton<SettingData> {
         //アイテム状況のリストを読み込む
         itemStatus = new List<ItemManager.ItemStatus>();
         // Missing keys default to None, so a first run loads as empty.
-        for (int i = 0; i < 20; i++) {
+        for (int i = 0; i < (int)ItemManager.ItemTypes.MAX; i++) {
             //保存しているリストを取得する
             string status = PlayerPrefs.GetString("ItemStatus" + i, ItemManager.ItemStatus.None.ToString());
             itemStatus.Add((ItemManager.ItemStatus)System.Enum.Parse(typeof(ItemManager.ItemStatus), status));
@@ -157,13 +157,13 @@ public class SettingData : Singleton<SettingData> {
         //ゲーム進行状態を初期化
         currentGameStatus = GameStatus.None;
         //所持しているアイテムのリストを削除する
-        for (int i = 0; i < 6; i++) {
+        for (int i = 0; i < ItemManager.MAX_ITEM_NUM; i++) {
             // Reset writes in place and relies on the full-length lists the constructor's Load
             // built.
             belongingItems[i] = ItemManager.ItemTypes.None;
         }
         //アイテム状況のリストを削除する
-        for (int i = 0; i < 20; i++) {
+        for (int i = 0; i < (int)ItemManager.ItemTypes.MAX; i++) {
             itemStatus[i] = ItemManager.ItemStatus.None;
         }
         //ロジックフラグを削除する
