@@ -13,16 +13,14 @@ public class Singleton<T> where T : class
 	{
 		get
 		{
-			if (Singleton<T>.instance == null)
+			if (instance == null)
 			{
-				Type type = typeof(T);
-				
 				// Passing true lets Activator call a non-public constructor, so subclasses may
 				// keep theirs private or protected.
-				Singleton<T>.instance = Activator.CreateInstance(type, true) as T;
+				instance = Activator.CreateInstance(typeof(T), true) as T;
 			}
 			
-			return Singleton<T>.instance;
+			return instance;
 		}
 	}
 }

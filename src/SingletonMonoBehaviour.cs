@@ -12,14 +12,14 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 	{
 		get
 		{
-			if (SingletonMonoBehaviour<T>.instance == null)
+			if (instance == null)
 			{
                 // If Awake has not run yet, the scene is searched instead; this returns null when
                 // no object exists.
-                SingletonMonoBehaviour<T>.instance = (T)FindObjectOfType(typeof(T));
+                instance = (T)FindObjectOfType(typeof(T));
 			}
 			
-			return SingletonMonoBehaviour<T>.instance;
+			return instance;
 		}
 	}
 
@@ -27,13 +27,13 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 	{
 		// A second copy, such as one in a reloaded scene, destroys its own GameObject so the first
 		// survives scene loads. The instance that the getter found before this Awake is not a copy.
-		if (SingletonMonoBehaviour<T>.instance != null && SingletonMonoBehaviour<T>.instance != this) 
+		if (instance != null && instance != this) 
 		{
 			Destroy(gameObject);
 			return;
 		}
 		
-		SingletonMonoBehaviour<T>.instance = this as T;
+		instance = this as T;
 		DontDestroyOnLoad(gameObject);
 	}
 }
