@@ -92,16 +92,14 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 	/// <param name="type">指定SE種類</param>
 	public void PlaySe(SeTypes type)
 	{
-		{
-            // "SeNone"の場合は何も再生しない
-            if (type != SeTypes.SeNone)
-            {
-                var index = (int)type;
+        // "SeNone"の場合は何も再生しない
+        if (type != SeTypes.SeNone)
+        {
+            var index = (int)type;
 
-                // オーディオ再生処理
-                playAudio(SeAudioSource, SeAudioClips[index]);
-            }
-		}
+            // オーディオ再生処理
+            playAudio(SeAudioSource, SeAudioClips[index]);
+        }
 	}
 
     /// <summary>
