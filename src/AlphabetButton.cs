@@ -42,7 +42,7 @@ public class AlphabetButton : BaseButton
             currentIndex = 0;
         }
 
-        DisplayNumber();
+        DisplayAlphabet();
     }
 
     /// <summary>
@@ -51,10 +51,10 @@ public class AlphabetButton : BaseButton
     private void showGame(GameObject go)
     {
         currentIndex = 0;
-        DisplayNumber();
+        DisplayAlphabet();
     }
 
-    private void DisplayNumber()
+    private void DisplayAlphabet()
     {
         alphabetText.text = alphabets[currentIndex];
     }

@@ -42,7 +42,7 @@ public class ColorButton : BaseButton
             currentIndex = 0;
         }
 
-        DisplayNumber();
+        DisplayColor();
     }
 
     /// <summary>
@@ -51,10 +51,10 @@ public class ColorButton : BaseButton
     private void showGame(GameObject go)
     {
         currentIndex = 0;
-        DisplayNumber();
+        DisplayColor();
     }
 
-    private void DisplayNumber()
+    private void DisplayColor()
     {
         colorImage.color = colors[currentIndex];
     }

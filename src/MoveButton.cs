@@ -41,7 +41,7 @@ public class MoveButton : BaseButton
             currentIndex = 0;
         }
 
-        DisplayNumber();
+        DisplayPosition();
     }
 
     /// <summary>
@@ -50,10 +50,10 @@ public class MoveButton : BaseButton
     private void showGame(GameObject go)
     {
         currentIndex = 0;
-        DisplayNumber();
+        DisplayPosition();
     }
     
-    private void DisplayNumber()
+    private void DisplayPosition()
     {
         targetImage.transform.localPosition = movePositions[currentIndex];
     }

@@ -56,16 +56,16 @@ public class RoundButton : BaseButton
             currentDegree = Degrees.DegreeSTART;
         }
 
-        DisplayNumber();
+        DisplayDegree();
     }
 
     private void showGame(GameObject go)
     {
         currentDegree = Degrees.DegreeSTART;
-        DisplayNumber();
+        DisplayDegree();
     }
 
-    private void DisplayNumber()
+    private void DisplayDegree()
     {
         float rotZ = 0;
         switch (CurrentDegree)
