@@ -86,6 +86,6 @@ public class RoundButton : BaseButton
         }
         // transform.rotation is in world space, so the button ends at this angle whatever its
         // parent's rotation.
-        transform.rotation = Quaternion.Euler(0, 0, rotZ); ;
+        transform.rotation = Quaternion.Euler(0, 0, rotZ);
     }
 }
