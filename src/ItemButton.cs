@@ -73,7 +73,7 @@ public class ItemButton : BaseButton
         itemImage.sprite = SingletonMonoBehaviour<ItemManager>.Instance.GetItemImage(type);
 
         // ItemTypes.None is an empty slot: its icon is hidden and it cannot be pressed.
-        var isInteractable = (type == ItemManager.ItemTypes.None) ? false : true;
+        var isInteractable = type != ItemManager.ItemTypes.None;
 
         itemImage.enabled = isInteractable;// イメージ表示切り替え
         button.interactable = isInteractable; // ボタン表示切り替え
@@ -91,6 +91,6 @@ public class ItemButton : BaseButton
     {
         status = pStatus;
         // Any status other than None shows the enabled frame.
-        setImage(pStatus == ButtonStatus.None ? false : true);
+        setImage(pStatus != ButtonStatus.None);
     }
 }
